@@ -143,7 +143,7 @@ public class Drag : MonoBehaviour
 								Destroy(GameObject.Find ("jug").GetComponent<BoxCollider2D>());
 								// Starts the coroutine by its string name on the scene's "making"
 								// object; if the name does not match, the step does not run.
-								GameObject.Find ("making").GetComponent<making>().StartCoroutine("jug");
+								GameObject.Find ("making").GetComponent<making>().StartCoroutine("PourJug");
 							}
 						}
 					}
@@ -165,7 +165,7 @@ public class Drag : MonoBehaviour
 								GameObject.Find("ind_bowl").transform.localScale=new Vector2(0,0);
 								Destroy(GameObject.Find ("bowl").GetComponent<Drag>());
 								Destroy(GameObject.Find ("bowl").GetComponent<BoxCollider2D>());
-								GameObject.Find ("making").GetComponent<making>().StartCoroutine("bowl");
+								GameObject.Find ("making").GetComponent<making>().StartCoroutine("PourBowl");
 							}
 						}
 					}
@@ -187,7 +187,7 @@ public class Drag : MonoBehaviour
 								GameObject.Find("ind_bowl").transform.localScale=new Vector2(0,0);
 								Destroy(GameObject.Find ("sapoon").GetComponent<Drag>());
 								Destroy(GameObject.Find ("sapoon").GetComponent<BoxCollider2D>());
-								GameObject.Find ("mix").GetComponent<mix>().StartCoroutine("sapoon");
+								GameObject.Find ("mix").GetComponent<MixStage>().StartCoroutine("sapoon");
 							}
 						}
 					}
@@ -210,7 +210,7 @@ public class Drag : MonoBehaviour
 								GameObject.Find("ind_bowl").transform.localScale=new Vector2(0,0);
 								Destroy(GameObject.Find ("s1").GetComponent<Drag>());
 								Destroy(GameObject.Find ("s1").GetComponent<BoxCollider2D>());
-								GameObject.Find ("filling").GetComponent<filling>().StartCoroutine("s1");
+								GameObject.Find ("filling").GetComponent<filling>().StartCoroutine("PlayStageSequence");
 							}
 						}
 					}
@@ -232,7 +232,7 @@ public class Drag : MonoBehaviour
 								GameObject.Find("ind_bowl").transform.localScale=new Vector2(0,0);
 								Destroy(GameObject.Find ("bar").GetComponent<Drag>());
 								Destroy(GameObject.Find ("bar").GetComponent<BoxCollider2D>());
-								GameObject.Find ("freezing").GetComponent<freezing>().StartCoroutine("bar");
+								GameObject.Find ("freezing").GetComponent<freezing>().StartCoroutine("SlideInBar");
 							}
 						}
 					}
