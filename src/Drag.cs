@@ -66,7 +66,7 @@ public class Drag : MonoBehaviour
 				
 				iTween.Pause(gameObject);
 				GameObject.Find("pick_s").GetComponent<AudioSource>().Play();
-				gameObject.GetComponent<SpriteRenderer>().sortingOrder=10;
+				gameObject.GetComponent<SpriteRenderer>().sortingOrder=15;
 				GameObject.Find("ind_bowl").transform.localScale=new Vector2(1,1);
 			}
 

@@ -91,6 +91,9 @@ public class PlayTests
 		Assert.Equal(1f, Of("layer1").localScale.x, 2);
 		Play("tap btn2");
 		Assert.Equal(0, GameManager.Instance.btns);
+		Host.Press(Camera.main.WorldToScreenPoint(Of("bowl").position));
+		Assert.Equal(15, GameObject.Find("bowl").GetComponent<SpriteRenderer>().sortingOrder);
+		Host.Release();
 		Play("drag bowl rct1; wait 13");
 		Assert.Equal(1f, Of("layer2").localScale.x, 2);
 		Play("tap btn2; wait 2.5");
