@@ -187,7 +187,7 @@ public class Drag : MonoBehaviour
 								GameObject.Find("ind_bowl").transform.localScale=new Vector2(0,0);
 								Destroy(GameObject.Find ("sapoon").GetComponent<Drag>());
 								Destroy(GameObject.Find ("sapoon").GetComponent<BoxCollider2D>());
-								GameObject.Find ("mix").GetComponent<MixStage>().StartCoroutine("sapoon");
+								GameObject.Find ("mix").GetComponent<MixStage>().StartCoroutine("StirWithSpoon");
 							}
 						}
 					}

@@ -57,7 +57,7 @@ public class MixStage : MonoBehaviour
         GameObject.Find("sapoon").AddComponent<_2dxFX_Shiny_Reflect>();
     }
 
-    public IEnumerator sapoon()
+    public IEnumerator StirWithSpoon()
     {
         yield return new WaitForSeconds(0.1f);
         iTween.MoveTo(GameObject.Find("sapoon"), iTween.Hash("x", -1.84f, "y", 0.74f, "time", 0.5F, "easetype", iTween.EaseType.easeOutBack));
