@@ -46,7 +46,7 @@ public class Drag : MonoBehaviour
 		// the zone.
 		setPosOnUP = gameObject.transform.position;
 
-		// Scene build indexes 3 to 6 each enable exactly one draggable item name; in any other
+		// Scene build indexes 3 to 6 each enable their own draggable items by name; in any other
 		// scene only the position and events apply.
 		if (Application.loadedLevel == 3)
 		{

@@ -1,4 +1,4 @@
-// Each job played as a player would: the start's commands (taps, drags, waits) on its scenes.
+// The game played as a player would: the start's commands (taps, drags, waits) on its scenes.
 using System;
 using System.IO;
 using UnityEngine;
